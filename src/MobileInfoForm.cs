@@ -43,6 +43,7 @@ namespace Dorvitec.Sms.Generic
 			{
 				TIDataAccess.IDataAccess idao = MyApplication.DataAccess;
 				dataGridView1.DataSource = idao.ExecuteQueryDataTable("SELECT cid,cname FROM Mobile_MobileInfo");
+				localeGridView();
 			}
 			catch (Exception ex)
 			{
