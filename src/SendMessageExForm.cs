@@ -120,7 +120,9 @@ namespace Dorvitec.Sms.Generic
         {
             foreach (DataGridViewRow dr in this.dataGridView1.SelectedRows)
             {
-                this.dataGridView1.Rows.Remove(dr);
+                // Deleting the bound row takes the number out of the table that is sent; under
+                // Mono, Rows.Remove only takes it off the grid.
+                ((DataRowView)dr.DataBoundItem).Delete();
             }
         }
         private void btnAdd_Click(object sender, EventArgs e)
@@ -226,8 +228,8 @@ namespace Dorvitec.Sms.Generic
             DataTable dataTable = (DataTable)dataGridView1.DataSource;
 
             // Loading from the mobile book replaces every row that is not VIP, including numbers
-            // typed by hand. Rows with a null type are not matched by the "<>" filter.
-            DataRow[] oldrows = dataTable.Select("type<>'VIP'");
+            // typed by hand. Rows with a null type need the IS NULL test, as "<>" does not match them.
+            DataRow[] oldrows = dataTable.Select("type IS NULL OR type<>'VIP'");
             foreach (DataRow dr in oldrows)
             {
                 dr.Delete();
@@ -274,8 +276,8 @@ namespace Dorvitec.Sms.Generic
         private void btnStop_Click(object sender, EventArgs e)
         {
             if (DialogResult.Yes != MessageBox.Show("确定要停止发送信息吗？", "提示信息", MessageBoxButtons.YesNo, MessageBoxIcon.Question)) return;
-            // This only sets a flag. The worker thread checks it after each per-recipient send,
-            // and batch sending never checks it.
+            // This only sets a flag. The worker thread checks it before each per-recipient send
+            // and between batches.
             isStop = true;
         }
 
@@ -479,6 +481,16 @@ namespace Dorvitec.Sms.Generic
             SetEnabledMathod setEnabledMathod = new SetEnabledMathod(this.refreshSate);
             this.Invoke(setEnabledMathod);
         }
+        private delegate void SetStatusMathod(DataRow dr, string status);
+        private void setStatus(DataRow dr, string status)
+        {
+            dr["status"] = status;
+        }
+        private void SetStatus(DataRow dr, string status)
+        {
+            // The status column is bound to the grid, so it too is written on the UI thread.
+            this.Invoke(new SetStatusMathod(this.setStatus), dr, status);
+        }
         private void InitGridView()
         {
             DataTable dataTable = new DataTable();
@@ -660,6 +672,7 @@ namespace Dorvitec.Sms.Generic
                     if (time * 100 < dtSend.Rows.Count) time++;
                     for (int i = 0; i < time; i++)
                     {
+                        if (isStop) break;
                         //读取100条记录发送一次
                         List<string> tels = new List<string>();
                         // Each batch covers rows i*100 through i*100+99. The break stops the last,
@@ -696,7 +709,7 @@ namespace Dorvitec.Sms.Generic
                             if (j >= dtSend.Rows.Count) break;
 
                             DataRow dr = dtSend.Rows[j];
-                            dr["status"] = string.IsNullOrEmpty(errText) ? "发送成功" : errText;
+                            SetStatus(dr, string.IsNullOrEmpty(errText) ? "发送成功" : errText);
 
                             SmsUtils.MsgLog msgLog = new SmsUtils.MsgLog();
                             msgLog.user = MyApplication.User;
@@ -708,7 +721,7 @@ namespace Dorvitec.Sms.Generic
                             msgLog.smsType = _SmsType;
                             msgLog.status = dr["status"].ToString();
                             msgLog.account = sms.Account;
-                            msgLogs.Add(msgLog);
+                            SmsUtils.WriteMsgLog(dataAccess, msgLog);
                         }
                         // Progress moves forward by the real batch size, so the final value equals
                         // the number of rows.
@@ -721,6 +734,9 @@ namespace Dorvitec.Sms.Generic
                     int count = 0;
                     foreach (DataRow dr in dtSend.Rows)
                     {
+                        // Stop is checked before the send, so every message that goes out is
+                        // counted, given a status and logged.
+                        if (isStop) break;
                         string tel = dr["mobiletel"].ToString();
                         string text = ParseDynamicText(strText, dr);
                         //执行数据发送
@@ -738,13 +754,10 @@ namespace Dorvitec.Sms.Generic
                         }
 
 
-                        // Stop is checked after the send call returns. The message that was in
-                        // flight has already gone out, but it is neither counted nor logged.
-                        if (isStop) break;
                         count++;
                         this.Process(count);
                         //更新信息结果
-                        dr["status"] =  string.IsNullOrEmpty(errText)?"发送成功":errText;
+                        SetStatus(dr, string.IsNullOrEmpty(errText)?"发送成功":errText);
 
                         SmsUtils.MsgLog msgLog=new SmsUtils.MsgLog();
                         msgLog.user=MyApplication.User;
@@ -999,6 +1012,7 @@ namespace Dorvitec.Sms.Generic
                 int count = 0;
                 foreach (DataRow dr in dtSend.Rows)
                 {
+                    if (isStop) break;
                     string tel = dr["mobiletel"].ToString();
                     string text = ParseDynamicText(strText, dr);
                     //执行数据发送
@@ -1014,11 +1028,10 @@ namespace Dorvitec.Sms.Generic
                     }
 
 
-                    if (isStop) break;
                     count++;
                     this.Process(count);
                     //更新信息结果
-                    dr["status"] = string.IsNullOrEmpty(errText) ? "发送成功" : errText;
+                    SetStatus(dr, string.IsNullOrEmpty(errText) ? "发送成功" : errText);
 
                     SmsUtils.MsgLog msgLog = new SmsUtils.MsgLog();
                     msgLog.user = MyApplication.User;
