@@ -22,7 +22,7 @@ namespace Tests
     {
         private static readonly Queue<Action<Form>> answers = new Queue<Action<Form>>();
         private static readonly HashSet<Form> answered = new HashSet<Form>();
-        private static System.Windows.Forms.Timer watcher;
+        [ThreadStatic] private static System.Windows.Forms.Timer watcher;
         private readonly string databaseFile = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db");
         public readonly Host Host;
         public readonly Form Window;
