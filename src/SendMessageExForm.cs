@@ -660,7 +660,6 @@ namespace Dorvitec.Sms.Generic
                 bool isSend = isSendSingle(strText);
                 ResetProgress(dtSend.Rows.Count);
                 RefreshState();
-                List<SmsUtils.MsgLog> msgLogs = new List<SmsUtils.MsgLog>();
                 if (!isSend)
                 {
                     int count = 0;
