@@ -28,12 +28,6 @@ namespace Dorvitec.TComponents
             DataSource = WithCheckColumn(dataAccess.ExecuteQueryDataTable(cs));
             base.OnLoad(e);
         }
-
-        internal static DataTable WithCheckColumn(DataTable dataTable)
-        {
-            dataTable.Columns.Add("选择", typeof(bool)).SetOrdinal(0);
-            return dataTable;
-        }
     }
 
     /// <summary>
@@ -44,7 +38,7 @@ namespace Dorvitec.TComponents
         protected override void OnLoad(EventArgs e)
         {
             DataTable dataTable = DataAccessContext.Current.ExecuteQueryDataTable("SELECT cid,cname FROM Mobile_MobileInfo");
-            DataSource = SelectVIP.WithCheckColumn(dataTable);
+            DataSource = WithCheckColumn(dataTable);
             base.OnLoad(e);
         }
     }

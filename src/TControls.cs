@@ -89,6 +89,15 @@ namespace Dorvitec.TControls
             }
         }
 
+        /// <summary>
+        /// Puts a tick column in front of the table's columns, for a picker that lists its own data.
+        /// </summary>
+        protected static DataTable WithCheckColumn(DataTable dataTable)
+        {
+            dataTable.Columns.Add("选择", typeof(bool)).SetOrdinal(0);
+            return dataTable;
+        }
+
         private void dataSource_ColumnChanged(object sender, DataColumnChangeEventArgs e)
         {
             // With single selection a new tick clears the others.
