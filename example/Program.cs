@@ -41,7 +41,7 @@ namespace Example
             AddModule(tabs, "短信群发", new SendMessageExForm());
             Form form = new Form();
             form.Text = "短信";
-            form.SetBounds(0, 0, 680, 520);
+            form.SetBounds(0, 0, 780, 560);
             form.Controls.Add(tabs);
             return form;
         }

@@ -50,7 +50,7 @@ namespace Dorvitec.Sms.Generic
 			// 
 			// toolStrip1
 			// 
-			this.toolStrip1.BackColor = Color.Transparent;
+			this.toolStrip1.BackColor = Color.WhiteSmoke;
 			this.toolStrip1.Items.AddRange(new ToolStripItem[] {
 				this.btnEdit,
 				this.btnCancel,

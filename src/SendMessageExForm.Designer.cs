@@ -68,7 +68,7 @@ namespace Dorvitec.Sms.Generic
             // 
             // toolStrip1
             // 
-            this.toolStrip1.BackColor = System.Drawing.Color.Transparent;
+            this.toolStrip1.BackColor = System.Drawing.Color.WhiteSmoke;
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.btnLoad,
             this.btnRemove,
@@ -192,7 +192,7 @@ namespace Dorvitec.Sms.Generic
             this.lblSendInfo.AutoEllipsis = true;
             this.lblSendInfo.Location = new System.Drawing.Point(91, 6);
             this.lblSendInfo.Name = "lblSendInfo";
-            this.lblSendInfo.Size = new System.Drawing.Size(544, 12);
+            this.lblSendInfo.Size = new System.Drawing.Size(544, 14);
             this.lblSendInfo.TabIndex = 0;
             this.lblSendInfo.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
