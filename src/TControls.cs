@@ -46,6 +46,8 @@ namespace Dorvitec.TControls
                 foreach (DataGridViewColumn column in dataGridView1.Columns)
                 {
                     column.ReadOnly = column.ValueType != typeof(bool);
+                    // The tick column is headed 选择, whatever its name in the table.
+                    if (checkColumn != null && column.DataPropertyName == checkColumn.ColumnName) column.HeaderText = "选择";
                 }
             };
             Controls.Add(dataGridView1);
