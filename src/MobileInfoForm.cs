@@ -61,8 +61,11 @@ namespace Dorvitec.Sms.Generic
 			try
 			{
 				// Commits the cell still being edited into the bound table; without it the last
-				// typed value is lost.
+				// typed value is lost. Mono doesn't implement Validate, so the cell's and the row's
+				// edits are also ended.
 				this.Validate();
+				dataGridView1.EndEdit();
+				this.BindingContext[dataGridView1.DataSource].EndCurrentEdit();
 				DataTable dt = (DataTable)dataGridView1.DataSource;
 				TIDataAccess.IDataAccess idao = MyApplication.DataAccess;
 				// Same query as the refresh, so the adapter's columns match the bound table.

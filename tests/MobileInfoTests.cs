@@ -53,11 +53,15 @@ namespace Tests
             using (Ui ui = new Ui(Book))
             {
                 MobileInfoForm module = ui.Open<MobileInfoForm>();
+                DataGridView grid = Ui.Get<DataGridView>(module, "dataGridView1");
                 Click(module, "btnEdit");
-                Assert.False(Ui.Get<DataGridView>(module, "dataGridView1").ReadOnly);
-                Grid(module).Rows[0]["cname"] = "张三丰";
+                Assert.False(grid.ReadOnly);
                 Grid(module).Rows[1].Delete();
                 Grid(module).Rows.Add("13900000003", "王五");
+                // The last value is still in the cell's editor when 保存 is clicked.
+                grid.CurrentCell = grid.Rows[0].Cells["cname"];
+                grid.BeginEdit(true);
+                grid.EditingControl.Text = "张三丰";
                 Click(module, "btnSave");
 
                 DataTable saved = ui.Query("SELECT cid,cname FROM Mobile_MobileInfo ORDER BY cid");
