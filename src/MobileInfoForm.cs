@@ -85,7 +85,8 @@ namespace Dorvitec.Sms.Generic
 		#region
 		private void InitGridView()
 		{
-			DataTable dt = new DataTable();
+			// Held in a DataSet under the name a loaded table has, so 保存 can update through it.
+			DataTable dt = new DataSet().Tables.Add("Table");
 			dt.Columns.Add("cid", typeof(string));
 			dt.Columns.Add("cname", typeof(string));
 			dataGridView1.DataSource = dt;
