@@ -29,6 +29,8 @@ namespace Dorvitec.Sms.Generic
         private int _MobileWordCount;
         private int _PhoneWordCount;
         private string _SmsType;
+        private string _SmsText;
+        private SmsProvider _SmsProvider;
 
         private static string SmsNoteFormat = "注:移动、联通每条短信{0}个字，小灵通每条短信{1}个字。";
         private static string SendInfoFormat = "短信共{0}个字,手机用户估计将分{1}段发送,小灵通用户估计将分{2}段发送。";
@@ -255,10 +257,13 @@ namespace Dorvitec.Sms.Generic
 
             if (DialogResult.Yes != MessageBox.Show("确定要给选定的用户发送信息吗？", "提示信息", MessageBoxButtons.YesNo, MessageBoxIcon.Question)) return;
 
+            // The controls are read here on the UI thread; the sending thread reads these fields.
             _SmsType = this.cbSmsType.Text;
+            _SmsText = this.txtSend.Text;
             // cbSupplier always holds SmsProvider items, because InitSmsProvider adds them and
             // preselects "default".
             SmsProvider provider = (SmsProvider)cbSupplier.SelectedItem;
+            _SmsProvider = provider;
             if (provider.ID == -2)
             {
                 // Automatic routing (ID -2) goes through the prefix-based sender. Every other
@@ -470,9 +475,12 @@ namespace Dorvitec.Sms.Generic
         private delegate void SetEnabledMathod();
         private void refreshSate()
         {
-            // While a send runs (isStop false) the recipient header and Send are disabled and only
-            // Stop can be used.
+            // While a send runs (isStop false) the recipient header, the buttons that change the
+            // list, and Send are disabled and only Stop can be used.
             this.panelHeader.Enabled = isStop;
+            this.btnLoad.Enabled = isStop;
+            this.btnRemove.Enabled = isStop;
+            this.btnClear.Enabled = isStop;
             this.btnSend.Enabled = isStop;
             this.btnStop.Enabled = !isStop;
         }
@@ -605,11 +613,11 @@ namespace Dorvitec.Sms.Generic
         {
             try
             {
-                if (cbSupplier.SelectedItem == null) return;
+                if (_SmsProvider == null) return;
 
                 IDataAccess dataAccess = MyApplication.DataAccess;
 
-                SmsProvider provider = (SmsProvider)cbSupplier.SelectedItem;
+                SmsProvider provider = _SmsProvider;
 
                 ISms sms;
 
@@ -653,7 +661,7 @@ namespace Dorvitec.Sms.Generic
                 isStop = false;
                 // {C:...} placeholders are shared values and are resolved once before sending
                 // starts. {D:...} placeholders depend on the row and are resolved inside the loop.
-                string strText = ParseText(txtSend.Text);
+                string strText = ParseText(_SmsText);
                 DataTable dtSend = (DataTable)dataGridView1.DataSource;
                 // Text containing a {D:...} placeholder is sent one message per recipient, each
                 // personalised. Text without one is sent in batches of identical messages.
@@ -998,7 +1006,7 @@ namespace Dorvitec.Sms.Generic
 
                 DataTable dtSend = (DataTable)dataGridView1.DataSource;
                 isStop = false;
-                string strText = ParseText(txtSend.Text);
+                string strText = ParseText(_SmsText);
                 ResetProgress(dtSend.Rows.Count);
                 RefreshState();
                 List<SmsUtils.MsgLog> msgLogs = new List<SmsUtils.MsgLog>();

@@ -135,7 +135,7 @@ namespace Tests
         }
 
         [Fact]
-        public void SendingDisablesHeaderAndSendButEnablesStop_EmptyTextOrNoSendsNothing()
+        public void SendingDisablesHeaderListButtonsAndSendButEnablesStop_EmptyTextOrNoSendsNothing()
         {
             using (Ui ui = new Ui(Accounts))
             {
@@ -150,11 +150,13 @@ namespace Tests
                 string during = null;
                 Ui.Get<Label>(module, "txtSendInfo").TextChanged += delegate
                 {
-                    during = during ?? string.Join(",", Ui.Get<Panel>(module, "panelHeader").Enabled, Ui.Get<Button>(module, "btnSend").Enabled, Ui.Get<Button>(module, "btnStop").Enabled);
+                    during = during ?? string.Join(",", Ui.Get<Panel>(module, "panelHeader").Enabled, Ui.Get<ToolStripItem>(module, "btnLoad").Enabled, Ui.Get<ToolStripItem>(module, "btnRemove").Enabled,
+                                                   Ui.Get<ToolStripItem>(module, "btnClear").Enabled, Ui.Get<Button>(module, "btnSend").Enabled, Ui.Get<Button>(module, "btnStop").Enabled);
                 };
                 Send(module);
-                Assert.Equal("False,False,True", during);
-                Assert.True(Ui.Get<Panel>(module, "panelHeader").Enabled && Ui.Get<Button>(module, "btnSend").Enabled);
+                // The list can't change under a send: a row deleted during a batch send left another number unsent but logged as sent.
+                Assert.Equal("False,False,False,False,False,True", during);
+                Assert.True(Ui.Get<Panel>(module, "panelHeader").Enabled && Ui.Get<ToolStripItem>(module, "btnRemove").Enabled && Ui.Get<Button>(module, "btnSend").Enabled);
                 Assert.Single(Sent());
             }
         }
