@@ -75,7 +75,7 @@ namespace Dorvitec.Sms.Generic
             // Enter in the number box adds the number the same way the Add button does.
             if (e.KeyChar.Equals('\r'))
             {
-                btnAdd_Click(EventArgs.Empty, EventArgs.Empty);
+                btnAdd_Click(btnAdd, EventArgs.Empty);
             }
         }
         private void txtSend_TextChanged(object sender, EventArgs e)

@@ -37,7 +37,3 @@ namespace Dorvitec.TCommons
         }
     }
 }
-
-namespace Dorvitec.TCommons.CsvHelpers
-{
-}
