@@ -1009,7 +1009,6 @@ namespace Dorvitec.Sms.Generic
                 string strText = ParseText(_SmsText);
                 ResetProgress(dtSend.Rows.Count);
                 RefreshState();
-                List<SmsUtils.MsgLog> msgLogs = new List<SmsUtils.MsgLog>();
 
                 // In automatic mode a single COM sender chooses the account per number and reports
                 // it back through the account value, which is then logged.
