@@ -665,10 +665,10 @@ namespace Dorvitec.Sms.Generic
                 DataTable dtSend = (DataTable)dataGridView1.DataSource;
                 // Text containing a {D:...} placeholder is sent one message per recipient, each
                 // personalised. Text without one is sent in batches of identical messages.
-                bool isSend = isSendSingle(strText);
+                bool isSingle = isSendSingle(strText);
                 ResetProgress(dtSend.Rows.Count);
                 RefreshState();
-                if (!isSend)
+                if (!isSingle)
                 {
                     int count = 0;
                     // Batches of 100 recipients. The batch count is rounded up: 250 rows gives
@@ -832,7 +832,7 @@ namespace Dorvitec.Sms.Generic
                 DataTable dtSend = (DataTable)dataGridView1.DataSource;
                 isStop = false;
                 string strText = ParseText(txtSend.Text);
-                bool isSend = isSendSingle(strText);
+                bool isSingle = isSendSingle(strText);
                 ResetProgress(dtSend.Rows.Count);
                 RefreshState();
                 List<SmsUtils.MsgLog> msgLogs = new List<SmsUtils.MsgLog>();
@@ -875,7 +875,7 @@ namespace Dorvitec.Sms.Generic
                     foreach (DataRow drs in srs)
                     {
                         ISms sms = dicSms[num];
-                        if (!isSend)
+                        if (!isSingle)
                         {
                             int count = 0;
                             int time = dtSend.Rows.Count / 100;
